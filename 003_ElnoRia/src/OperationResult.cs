@@ -1,0 +1,11 @@
+namespace ElnoRia
+{
+    /// <summary>
+    /// Outcome of fetching the manifest.
+    /// </summary>
+    public enum OperationResult
+    {
+        Success,
+        Failed
+    }
+}
