@@ -9,7 +9,7 @@ namespace ElnoRia
 {
     public static class AppUpdater
     {
-        const string UpdateRequestStingBase = @"https://updates.example?";
+        public static string UpdateRequestStingBase { get; set; } = @"https://updates.example?";
 
         private static string MakeUpdateInfoUrl(AppType applicationType, Version version, CultureInfo culture)
         {
