@@ -1,0 +1,13 @@
+namespace Monetization.Payments
+{
+    /// <summary>
+    /// The offerwall the user came through.
+    /// </summary>
+    public enum OfferwallTunnel
+    {
+        SimpleDownloader,
+        YtmpJamService,
+        Mp3Converter,
+        PremiumPack
+    }
+}
