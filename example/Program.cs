@@ -1,7 +1,19 @@
 using System;
 using System.Globalization;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using Common.Services;
 using ElnoRia;
+using Monetization.Payments;
+using Monetization.Services.TextProviders.AdditionalItems;
+using Monetization.Services.TextProviders.PackFeatures;
+using Monetization.Services.TextProviders.PackForms;
+using Monetization.Services.TextProviders.ShoppingCart;
+using SplitTesting;
+using SplitTesting.Tests;
+using Toggling;
 using YoutubeVideoInfoExtractor;
 
 namespace Example
@@ -21,11 +33,17 @@ namespace Example
                     return Script(args);
                 case "cipher":
                     return EncryptAndDecrypt(args);
+                case "features":
+                    return Features(args);
+                case "texts":
+                    return Texts();
             }
             Console.Error.WriteLine("Commands:");
             Console.Error.WriteLine("  update <server base address> <AppType> <installed version> <culture>");
             Console.Error.WriteLine("  script <file.js> <video url> [output folder]");
             Console.Error.WriteLine("  cipher <password> <text>");
+            Console.Error.WriteLine("  features <OfferType> <OfferwallTunnel> [download] [foundling] [holiday] [multiple-files] [all-features]");
+            Console.Error.WriteLine("  texts");
             return 1;
         }
 
@@ -69,6 +87,77 @@ namespace Example
             Console.WriteLine("Encrypted: " + encrypted);
             Console.WriteLine("Decrypted: " + cipher.Decrypt(encrypted));
             return 0;
+        }
+
+        private static int Features(string[] args)
+        {
+            if (args.Length < 3 || !Enum.IsDefined(typeof(OfferType), args[1]) || !Enum.IsDefined(typeof(OfferwallTunnel), args[2]))
+            {
+                Console.Error.WriteLine("Unknown OfferType or OfferwallTunnel: " + string.Join(" ", args.Skip(1).Take(2)));
+                return 1;
+            }
+            var words = new HashSet<string>(args.Skip(3));
+            Configuration.Set<DownloadEnabledBuildConfigToggle>(words.Contains("download"));
+            Configuration.Set<FoundlingBuildConfigToggle>(words.Contains("foundling"));
+            Configuration.Set<HolidayOffersModeConfigToggle>(words.Contains("holiday"));
+            if (words.Contains("all-features"))
+            {
+                var trialWithAllFeatures = new TrialWithAllFeaturesSplitTest();
+                trialWithAllFeatures.Init(TrialWithAllFeaturesSplitTest.Groups.Enabled);
+                SplitTests.Add(trialWithAllFeatures);
+            }
+            IOfferFeatureProvider provider = Configuration.IsEnabled<FoundlingBuildConfigToggle>()
+                ? new FoundlingOfferFeatureProvider()
+                : (IOfferFeatureProvider)new OfferFeatureProvider(new SurveyAnswer(words.Contains("multiple-files")));
+
+            Console.WriteLine("Improved offers: " + ImprovedOffers.IsEnabled);
+            foreach (PackFeature feature in provider.Provide((OfferType)Enum.Parse(typeof(OfferType), args[1]), (OfferwallTunnel)Enum.Parse(typeof(OfferwallTunnel), args[2])))
+            {
+                Console.WriteLine((feature.IsHighlighted ? "* " : "  ") + feature.FeatureText);
+            }
+            return 0;
+        }
+
+        private static int Texts()
+        {
+            var shoppingCart = new ShoppingCartTextProviderFactory();
+            object[] textProviders =
+            {
+                new PremiumPackFormsTextProvider(),
+                new InfinitePackFormsTextProvider(),
+                shoppingCart.OneWeekTrial,
+                shoppingCart.AllFeatures,
+                new TechnicalSupportTextProvider(),
+                new DownloadInsuranceServiceTextProvider(),
+                new ProgramActivationKeyTextProvider(),
+            };
+            foreach (object textProvider in textProviders)
+            {
+                Console.WriteLine(textProvider.GetType().Name + ":");
+                foreach (PropertyInfo text in textProvider.GetType().GetProperties())
+                {
+                    Console.WriteLine("  " + text.Name + ": " + text.GetValue(textProvider));
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// The survey answer that the calling program hands to OfferFeatureProvider.
+        /// </summary>
+        private class SurveyAnswer : IFileCountSurveyDetector
+        {
+            private readonly bool _multipleFiles;
+
+            public SurveyAnswer(bool multipleFiles)
+            {
+                _multipleFiles = multipleFiles;
+            }
+
+            public bool IsMultipleFilesSurveyDetect()
+            {
+                return _multipleFiles;
+            }
         }
     }
 }
