@@ -186,7 +186,11 @@ namespace YoutubeVideoInfoExtractor
 
             public string ReadAllText(string path)
             {
-                var fullName = Path.Combine(ModifyJsPath(path));
+                var fullName = Path.GetFullPath(Path.Combine(_baseDir, ModifyJsPath(path)));
+                if (!IsInsideBaseDir(fullName))
+                {
+                    throw new UnauthorizedAccessException($"Path is outside of the output directory: {path}");
+                }
                 if (!File.Exists(fullName))
                 {
                     return null;
