@@ -88,20 +88,21 @@ namespace ElnoRia
 
             try
             {
-                WebResponse responce = req.GetResponse();
+                using WebResponse responce = req.GetResponse();
                 if (responce != null)
                 {
                     Stream responceStream = responce.GetResponseStream();
                     if (responceStream == null)
                         throw new WebException("Responce stream is null");
-                    StreamReader sr = new StreamReader(responceStream);
+                    using StreamReader sr = new StreamReader(responceStream);
                     manifest = sr.ReadToEnd().Trim();
                 }
                 else
                     throw new WebException("Responce is null");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Dispose();
                 manifest = string.Empty;
                 return OperationResult.Failed;
             }
