@@ -49,7 +49,7 @@ namespace Example
 
         private static int Update(string[] args)
         {
-            AppUpdater.UpdateRequestStingBase = args[1];
+            AppUpdater.UpdateRequestStringBase = args[1];
             AppType appType = (AppType)Enum.Parse(typeof(AppType), args[2]);
             UpdateStatus status = AppUpdater.CheckForUpdate(appType, new Version(args[3]), new CultureInfo(args[4]));
             UpdateInfo info = AppUpdater.UpdateInformation;

@@ -9,7 +9,7 @@ namespace ElnoRia
 {
     public static class AppUpdater
     {
-        public static string UpdateRequestStingBase { get; set; } = @"https://updates.example?";
+        public static string UpdateRequestStringBase { get; set; } = @"https://updates.example?";
 
         private static string MakeUpdateInfoUrl(AppType applicationType, Version version, CultureInfo culture)
         {
@@ -20,7 +20,7 @@ namespace ElnoRia
             if (lang == "ja")
                 lang = "jp";
 
-            return UpdateRequestStingBase +
+            return UpdateRequestStringBase +
                 "id=" + app +
                 "&hl=" + lang +
                 "&v=" + version;
@@ -60,8 +60,7 @@ namespace ElnoRia
             if (GetManifest(updateInfoUrl, out manifest) == OperationResult.Failed)
                 return UpdateInfo.Empty;
 
-            UpdateInfo updateInfo = ParseManifest(manifest);
-            return updateInfo;
+            return ParseManifest(manifest);
         }
 
         private static UpdateInfo ParseManifest(string manifest)
@@ -88,13 +87,13 @@ namespace ElnoRia
 
             try
             {
-                using WebResponse responce = req.GetResponse();
-                if (responce != null)
+                using WebResponse response = req.GetResponse();
+                if (response != null)
                 {
-                    Stream responceStream = responce.GetResponseStream();
-                    if (responceStream == null)
+                    Stream responseStream = response.GetResponseStream();
+                    if (responseStream == null)
                         throw new WebException("Responce stream is null");
-                    using StreamReader sr = new StreamReader(responceStream);
+                    using StreamReader sr = new StreamReader(responseStream);
                     manifest = sr.ReadToEnd().Trim();
                 }
                 else

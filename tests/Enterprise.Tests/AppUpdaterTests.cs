@@ -26,7 +26,7 @@ namespace Enterprise.Tests
             probe.Stop();
             _server = new UpdateServer(prefix, _manifests.FullName, _log);
             _server.Start();
-            AppUpdater.UpdateRequestStingBase = prefix + "?";
+            AppUpdater.UpdateRequestStringBase = prefix + "?";
         }
 
         public void Dispose()
