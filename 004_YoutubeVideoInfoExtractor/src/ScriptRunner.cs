@@ -106,24 +106,22 @@ namespace YoutubeVideoInfoExtractor
 
                 try
                 {
-                    var x = await (Task<object>)engine.Evaluate(scriptBody);
-                    return x.ToString();
+                    var result = await (Task<object>)engine.Evaluate(scriptBody);
+                    return result.ToString();
                 }
                 catch(ScriptEngineException ex)
                 {
-                    var scriptException = new ScriptRunnerException(
+                    throw new ScriptRunnerException(
                         "Error occurs during script execution or script object access. " + $"Original ScriptEngineException message: {ex.ErrorDetails ?? ex.Message}",
                         ex
                     );
-                    throw scriptException;
                 }
                 catch(ScriptInterruptedException ex)
                 {
-                    var scriptException = new ScriptRunnerException(
+                    throw new ScriptRunnerException(
                         "Script execution is interrupted by the host. " + $"Original ScriptEngineException message: {ex.ErrorDetails ?? ex.Message}",
                         ex
                     );
-                    throw scriptException;
                 }
             }
         }
