@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SplitTesting;
 using SplitTesting.Tests;
 using Monetization.Payments;
-using OfferType = Monetization.Payments.OfferType;
 
 namespace Monetization.Services.TextProviders.PackFeatures
 {
@@ -42,7 +41,7 @@ namespace Monetization.Services.TextProviders.PackFeatures
             // The trial shows all eight items highlighted only when TrialWithAllFeaturesSplitTest
             // is added and rolled with the Enabled group; that matches the subscription and
             // lifetime lists.
-            if ((bool)SplitTests.Get<TrialWithAllFeaturesSplitTest>().AddedAndRolledWith(TrialWithAllFeaturesSplitTest.Groups.Enabled))
+            if (SplitTests.Get<TrialWithAllFeaturesSplitTest>().AddedAndRolledWith(TrialWithAllFeaturesSplitTest.Groups.Enabled))
             {
                 return new List<PackFeature>()
                 {
