@@ -137,11 +137,11 @@ public class MegaPackEverywhereSellingWizardFactory : IMegaPackSellingWizardFact
 		// Priced at the discounted price rather than a regular subscription price. The product
 		// follows the 2025 test through GetMegaPackSale.
 		Offer defaultOffer = new Offer(discountPriceProvider.GetDiscountPrice(), megaPackSale, PackType.Mega, OfferType.Demo, offerCurrency);
-		string productName = (Tests.ImprovedOffers.IsEnabled ? Resources.Monetization.DealOfTheDayWS608 : Resources.Monetization.CarambaForMegaPackEverywhere);
+		string productName = Tests.ImprovedOffers.IsEnabled ? Resources.Monetization.DealOfTheDayWS608 : Resources.Monetization.CarambaForMegaPackEverywhere;
 		IPackFormsTextProvider formsTextProvider = GetFormsTextProvider(offers, offerCurrency);
 		// The 2025 text provider takes no product name, so the ImprovedOffers name choice only
 		// matters while the 2025 test is off.
-		IDiscountOfferTextProvider textProvider = ((!Tests.Dravoto2025Offers.IsEnabled) ? ((IDiscountOfferTextProvider)new GiraffeOfferTextProvider(productName, discountPriceProvider.GetDiscount(), discountPriceProvider.GetDiscountPrice(), offerCurrency.ToCurrencySign())) : ((IDiscountOfferTextProvider)new GiraffeOfferTextProviderDravoto2025(discountPriceProvider.GetDiscount(), discountPriceProvider.GetDiscountPrice(), offerCurrency.ToCurrencySign())));
+		IDiscountOfferTextProvider textProvider = !Tests.Dravoto2025Offers.IsEnabled ? new GiraffeOfferTextProvider(productName, discountPriceProvider.GetDiscount(), discountPriceProvider.GetDiscountPrice(), offerCurrency.ToCurrencySign()) : new GiraffeOfferTextProviderDravoto2025(discountPriceProvider.GetDiscount(), discountPriceProvider.GetDiscountPrice(), offerCurrency.ToCurrencySign());
 		PackSaleUiService packSaleUiService = new PackSaleUiService(new PackViewModelsFactory(_keyValidationTextProvider, formsTextProvider, designProviderBySource, new DiscountOfferViewModelFactory(defaultOffer, textProvider, formsTextProvider), offers, _analytics, _offerFeatureProvider, _offerwallTunnelMap, false), _navigator, _dialogShower);
 		// Each call builds a fresh state machine that starts in Initial, so wizards never share
 		// selling state.
@@ -169,7 +169,7 @@ public class MegaPackEverywhereSellingWizardFactory : IMegaPackSellingWizardFact
 			// First throws InvalidOperationException if the offers contain no
 			// MegaPackEverywhere2025 product, so the offers factory must supply that product
 			// whenever the 2025 test is on.
-			return new Dravoto2025FormsTextProvider(offers.First((IOffer o) => o.Product == Products.MegaPackEverywhere2025).TotalPrice, currency.ToCurrencySign());
+			return new Dravoto2025FormsTextProvider(offers.First(o => o.Product == Products.MegaPackEverywhere2025).TotalPrice, currency.ToCurrencySign());
 		}
 		return new MegaPackEverywhereTrialFormsTextProvider();
 	}
